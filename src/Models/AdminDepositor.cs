@@ -1,0 +1,9 @@
+using System.Web;
+
+namespace evvotor.Models
+{
+    public class AdminDepositor : IAdminDepositor
+    {
+        public AdminDepositor() { }
+    }
+}
