@@ -27,7 +27,7 @@ namespace evvotor.Controllers
             {
                 HttpPostedFileBase file = Request.Files[i];
                 string fileName = Path.GetFileName(file.FileName);
-                string imagesDir = Path.GetFullPath(Server.MapPath("~\\images\\")).TrimEnd(Path.DirectorySeparatorChar);
+                string imagesDir = Path.GetFullPath(Server.MapPath("~/images/")).TrimEnd(Path.DirectorySeparatorChar);
                 string target = Path.GetFullPath(Path.Combine(imagesDir, fileName));
                 if (!string.Equals(Path.GetDirectoryName(target), imagesDir, StringComparison.OrdinalIgnoreCase))
                 {

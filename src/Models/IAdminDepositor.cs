@@ -1,0 +1,8 @@
+using System.Web;
+
+namespace evvotor.Models
+{
+    public interface IAdminDepositor
+    {
+    }
+}
