@@ -49,6 +49,15 @@ namespace evvotor.Tests
             return int.Parse(Regex.Match(Get(client, ""), name + ".*?/Item/AddtoCart/(\\d+)").Groups[1].Value);
         }
 
+        // Signs up a new user through Home/Register, signs in with the client, and returns the email.
+        public static string SignIn(HttpClient client, string password = "secret")
+        {
+            var email = Unique("user") + "@example.com";
+            Post(client, "Home/Register", "Username", Unique("Name"), "email", email, "Password", password, "ConfirmPassword", password);
+            Post(client, "Home/signin", "email", email, "password", password);
+            return email;
+        }
+
         public void Dispose()
         {
             Process.Start("kill", "-TERM " + run.Id).WaitForExit();

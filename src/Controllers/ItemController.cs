@@ -136,7 +136,7 @@ namespace evvotor.Controllers
                 ViewBag.error = "Quantity not Availble";
             }
 
-            return Redirect("/Item/AddtoCart");
+            return Redirect("/Item/AddtoCart/" + id);
 
         }
 
