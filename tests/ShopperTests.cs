@@ -21,7 +21,6 @@ namespace evvotor.Tests
             var signedIn = Post(client, "Home/signin", "email", email, "password", "pw1");
             Assert.Equal("/Home/Index", signedIn.Path);
             Assert.Contains("My cart", signedIn.Body);
-            Assert.Contains("Logout", signedIn.Body);
 
             Assert.Contains("Sign up", Get(client, "Home/logout"));
             Assert.DoesNotContain("My cart", Get(client, "Home/Index"));

@@ -31,7 +31,7 @@ namespace evvotor.Tests
 
         public static string Get(HttpClient client, string path) => client.GetStringAsync(path).Result;
 
-        // Posts the fields as a multipart form, with the file if one is given; returns the page it lands on.
+        // Returns the page that the post lands on.
         public static (string Path, string Body) Post(HttpClient client, string path, params string[] fields)
         {
             var form = new MultipartFormDataContent();
@@ -42,18 +42,17 @@ namespace evvotor.Tests
             return (response.RequestMessage.RequestUri.AbsolutePath, response.EnsureSuccessStatusCode().Content.ReadAsStringAsync().Result);
         }
 
-        // Adds an item as the AddItem form does, with an image, and returns its id from the catalogue.
         public static int AddItem(HttpClient client, string name, string category, int price, int quantity)
         {
             Post(client, "Item/AddNewItem", "Name", name, "Description", "solid", "Price", price.ToString(), "Quantity", quantity.ToString(), "Category", category, "file", name + ".png");
             return int.Parse(Regex.Match(Get(client, ""), name + ".*?/Item/AddtoCart/(\\d+)").Groups[1].Value);
         }
 
-        // Signs up a new user through Home/Register, signs in with the client, and returns the email.
-        public static string SignIn(HttpClient client, string password = "secret")
+        public static string SignIn(HttpClient client, string type = "User")
         {
+            const string password = "secret";
             var email = Unique("user") + "@example.com";
-            Post(client, "Home/Register", "Username", Unique("Name"), "email", email, "Password", password, "ConfirmPassword", password);
+            Post(client, "Home/Register", "Username", Unique("Name"), "email", email, "Password", password, "ConfirmPassword", password, "UserType", type);
             Post(client, "Home/signin", "email", email, "password", password);
             return email;
         }
