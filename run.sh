@@ -1,5 +1,4 @@
 #!/usr/bin/env bash
-# Starts the site on http://127.0.0.1:${PORT:-8080}/: fastcgi-mono-server4 behind nginx. Ctrl-C stops both.
 set -eu
 site=$(cd "$(dirname "$0")/src" && pwd)
 port=${PORT:-8080}

@@ -1,1 +1,1 @@
-<%@ Application Codebehind="Global.asax.cs" Inherits="evvotor.MvcApplication" Language="C#" %>
+<%@ Application Inherits="evvotor.MvcApplication" %>
