@@ -14,8 +14,13 @@ namespace evvotor.Tests
             SignIn(client, "Admin");
             Assert.Contains("name=\"Category\"", Get(client, "Item/AddItem"));
             var name = Unique("Stool");
-            var id = AddItem(client, name, "Furniture", 30, 2);
-            Assert.Contains("/Item/EditItem/" + id, Get(client, "Home/Index"));
+            var id = AddItem(name, "Furniture", 30, 2);
+            var page = Unique("Page");
+            Post(Client(), "Item/AddNewItem", "Name", page);
+            Client().GetAsync("Item/RemoveItem/" + id).Wait();
+            var index = Get(client, "Home/Index");
+            Assert.Contains("/Item/EditItem/" + id, index);
+            Assert.DoesNotContain(page, index);
             Assert.Contains(name, Get(client, "Item/EditItem/" + id));
 
             var renamed = Unique("Bench");
@@ -38,6 +43,7 @@ namespace evvotor.Tests
             Assert.Contains(email, Get(client, "Admin/UpdateUser/" + id));
 
             Assert.Contains(changed, Post(client, "Admin/UpdateUserDetails", "Id", id, "Username", "Cy", "email", changed).Body);
+            Assert.Contains("<h2>Login", Get(Client(), "Admin/DeleteUser/" + id));
             Assert.DoesNotContain(changed, Get(client, "Admin/DeleteUser/" + id));
         }
 

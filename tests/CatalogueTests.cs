@@ -11,8 +11,8 @@ namespace evvotor.Tests
         {
             var client = Client();
             string chair = Unique("Chair"), lamp = Unique("Lamp");
-            AddItem(client, chair, "Furniture", 40, 3);
-            AddItem(client, lamp, "Lights", 15, 5);
+            AddItem(chair, "Furniture", 40, 3);
+            AddItem(lamp, "Lights", 15, 5);
 
             var index = Get(client, "Home/Index");
             Assert.Contains(chair, index);
@@ -22,6 +22,7 @@ namespace evvotor.Tests
             var found = Get(client, "Home/Search?search=" + lamp.Substring(2));
             Assert.Contains(lamp, found);
             Assert.DoesNotContain(chair, found);
+            Assert.DoesNotContain(chair, Get(client, "Item/FurnitureSearch?search=" + lamp));
 
             var lights = Get(client, "Item/Lights");
             Assert.Contains(lamp, lights);

@@ -1,9 +1,11 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading;
+using evvotor.Models;
 using Xunit;
 
 namespace evvotor.Tests
@@ -31,7 +33,6 @@ namespace evvotor.Tests
 
         public static string Get(HttpClient client, string path) => client.GetStringAsync(path).Result;
 
-        // Returns the page that the post lands on.
         public static (string Path, string Body) Post(HttpClient client, string path, params string[] fields)
         {
             var form = new MultipartFormDataContent();
@@ -42,9 +43,11 @@ namespace evvotor.Tests
             return (response.RequestMessage.RequestUri.AbsolutePath, response.EnsureSuccessStatusCode().Content.ReadAsStringAsync().Result);
         }
 
-        public static int AddItem(HttpClient client, string name, string category, int price, int quantity)
+        public static int AddItem(string name, string category, int price, int quantity)
         {
-            Post(client, "Item/AddNewItem", "Name", name, "Description", "solid", "Price", price.ToString(), "Quantity", quantity.ToString(), "Category", category, "file", name + ".png");
+            var client = Client();
+            SignIn(client, "Admin");
+            Post(client, "Item/AddNewItem", "Name", name, "Price", price.ToString(), "Quantity", quantity.ToString(), "Category", category, "file", name + ".png");
             return int.Parse(Regex.Match(Get(client, ""), name + ".*?/Item/AddtoCart/(\\d+)").Groups[1].Value);
         }
 
@@ -52,7 +55,8 @@ namespace evvotor.Tests
         {
             const string password = "secret";
             var email = Unique("user") + "@example.com";
-            Post(client, "Home/Register", "Username", Unique("Name"), "email", email, "Password", password, "ConfirmPassword", password, "UserType", type);
+            AppDomain.CurrentDomain.SetData("DataDirectory", Path.GetFullPath("../../../../src/App_Data"));
+            new UserDepositor().signup(new Login { Username = "Name", email = email, Password = password, UserType = type });
             Post(client, "Home/signin", "email", email, "password", password);
             return email;
         }

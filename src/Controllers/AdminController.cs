@@ -11,6 +11,12 @@ namespace evvotor.Controllers
     public class AdminController : Controller
     {
         DatabaseEntities db = new DatabaseEntities();
+        protected override void OnActionExecuting(ActionExecutingContext filterContext)
+        {
+            if (!"Admin".Equals(Session["user"]))
+                filterContext.Result = Redirect("/Home/Login");
+        }
+
         // GET: Admin
         public ActionResult Index()
         {
@@ -30,8 +36,7 @@ namespace evvotor.Controllers
             db.SaveChanges();
             try
             {
-                Cart cart = db.Cart.First(m => m.userid == id);
-                db.Entry(cart).State = EntityState.Deleted;
+                db.Cart.RemoveRange(db.Cart.Where(m => m.userid == id));
                 db.SaveChanges();
             }
             catch (Exception ex) { }

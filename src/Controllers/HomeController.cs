@@ -69,6 +69,7 @@ namespace evvotor.Controllers
         public ActionResult logout()
         {
             Session["user"] = null;
+            Session["userId"] = null;
 
             return Redirect("/Home/Login");
         }
@@ -95,6 +96,7 @@ namespace evvotor.Controllers
 
         public ActionResult ShowProfile()
         {
+            if (Session["userId"] == null) return Redirect("/Home/Login");
             var id = (int)Session["userId"];
             Login Edit_Data = db.Logins.First(m => m.Id == id);
             return View(Edit_Data);
@@ -102,6 +104,7 @@ namespace evvotor.Controllers
 
         public ActionResult ViewProfile()
         {
+            if (Session["userId"] == null) return Redirect("/Home/Login");
             var id = (int)Session["userId"];
             Login Edit_Data = db.Logins.First(m => m.Id == id);
             return View(Edit_Data);
@@ -109,6 +112,7 @@ namespace evvotor.Controllers
 
         public ActionResult UpdateUserDetail(Login obj)
         {
+            obj.Id = (int)Session["userId"];
             Login Edit_Data = db.Logins.First(m => m.Id == obj.Id);
             Edit_Data.Id = obj.Id;
             Edit_Data.Username = obj.Username;
@@ -147,7 +151,7 @@ namespace evvotor.Controllers
 
                 if (Edit_Data == null)
                 {
-                    if (obj.UserType == null)
+                    if (obj.UserType == null || !"Admin".Equals(Session["user"]))
                     {
 
                         obj.UserType = "User";

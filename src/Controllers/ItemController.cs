@@ -22,6 +22,7 @@ namespace evvotor.Controllers
         }
         public ActionResult AddNewItem(Item item)
         {
+            if (!"Admin".Equals(Session["user"])) return Redirect("/Home/Login");
 
             for (var i = 0; i < Request.Files.Count; ++i)
             {
@@ -45,6 +46,7 @@ namespace evvotor.Controllers
         }
         public ActionResult RemoveItem(int id)
         {
+            if (!"Admin".Equals(Session["user"])) return Redirect("/Home/Login");
             Item Edit_Data = db.Items.First(m => m.Id == id);
             db.Entry(Edit_Data).State = EntityState.Deleted;
             db.SaveChanges();
@@ -60,6 +62,7 @@ namespace evvotor.Controllers
 
         public ActionResult AddtoWishList(int id)
         {
+            if (Session["userId"] == null) return Redirect("/Home/Login");
             Item Edit_Data = db.Items.First(m => m.Id == id);
             Cart item = new Cart();
             item.userid = (int)Session["userId"];
@@ -109,7 +112,7 @@ namespace evvotor.Controllers
         {
             int ogQt = quantity;
             Item Edit_Data = db.Items.First(m => m.Id == id);
-            if (Edit_Data.Quantity >= ogQt && Edit_Data.Quantity != null)
+            if (ogQt > 0 && Edit_Data.Quantity >= ogQt && Edit_Data.Quantity != null)
             {
                 Edit_Data.Quantity = Edit_Data.Quantity - ogQt;
                 db.Entry(Edit_Data).State = EntityState.Modified;
@@ -133,7 +136,7 @@ namespace evvotor.Controllers
             }
             else
             {
-                ViewBag.error = "Quantity not Availble";
+                TempData["error"] = "Quantity not Availble";
             }
 
             return Redirect("/Item/AddtoCart/" + id);
@@ -161,6 +164,7 @@ namespace evvotor.Controllers
 
         public ActionResult UpdateItemDetail(Item item)
         {
+            if (!"Admin".Equals(Session["user"])) return Redirect("/Home/Login");
             Item Edit_Data = db.Items.First(m => m.Id == item.Id);
             Edit_Data.Id = item.Id;
             Edit_Data.Name = item.Name;
@@ -185,7 +189,7 @@ namespace evvotor.Controllers
             List<Item> items = new List<Item>();
             try
             {
-                items = db.Items.Where(i => i.Category.Equals("Furniture")).ToList();
+                items = db.Items.Where(i => i.Category.Equals("Furniture") && i.Name.Contains(search)).ToList();
             }
             catch (Exception ex)
             {
@@ -195,7 +199,8 @@ namespace evvotor.Controllers
 
         public ActionResult RemoveCart(int id)
         {
-            Cart Edit_Data = db.Cart.First(m => m.Id == id);
+            var userid = (int?)Session["userId"];
+            Cart Edit_Data = db.Cart.First(m => m.Id == id && m.userid == userid);
             db.Entry(Edit_Data).State = EntityState.Deleted;
             db.SaveChanges();
             return RedirectToAction("../Item/MyCart");
@@ -203,7 +208,8 @@ namespace evvotor.Controllers
 
         public ActionResult RemoveWishList(int id)
         {
-            Cart Edit_Data = db.Cart.First(m => m.Id == id);
+            var userid = (int?)Session["userId"];
+            Cart Edit_Data = db.Cart.First(m => m.Id == id && m.userid == userid);
             db.Entry(Edit_Data).State = EntityState.Deleted;
             db.SaveChanges();
             return RedirectToAction("../Item/MyWishList");
