@@ -24,9 +24,9 @@ namespace evvotor.Tests
         [Fact]
         public void SignsUpAndSignsInByNameAndPassword()
         {
-            IUserDepositor users = new UserDepositor();
+            IUserRepository users = new UserRepository();
             users.signup(new Login { Username = "Ann", email = "ann@example.com", Password = "pw", UserType = "User" });
-            Assert.Equal("ann@example.com", new UserDepositor().signin("Ann", "pw").email);
+            Assert.Equal("ann@example.com", new UserRepository().signin("Ann", "pw").email);
             Assert.Null(users.signin("Ann", "wrong"));
         }
 

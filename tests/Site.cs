@@ -56,7 +56,7 @@ namespace evvotor.Tests
             const string password = "secret";
             var email = Unique("user") + "@example.com";
             AppDomain.CurrentDomain.SetData("DataDirectory", Path.GetFullPath("../../../../src/App_Data"));
-            new UserDepositor().signup(new Login { Username = "Name", email = email, Password = password, UserType = type });
+            new UserRepository().signup(new Login { Username = "Name", email = email, Password = password, UserType = type });
             Post(client, "Home/signin", "email", email, "password", password);
             return email;
         }

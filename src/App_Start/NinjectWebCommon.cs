@@ -62,8 +62,8 @@ namespace evvotor.App_Start
         /// <param name="kernel">The kernel.</param>
         private static void RegisterServices(IKernel kernel)
         {
-            kernel.Bind<IUserDepositor>().To<UserDepositor>();
-            kernel.Bind<IAdminDepositor>().To<AdminDepositor>();
+            kernel.Bind<IUserRepository>().To<UserRepository>();
+            kernel.Bind<IAdminRepository>().To<AdminRepository>();
             kernel.Bind<IItemRepository>().To<ItemRepository>();
         }        
     }

@@ -2,7 +2,7 @@ using System.Web;
 
 namespace evvotor.Models
 {
-    public interface IUserDepositor
+    public interface IUserRepository
     {
          Login signin(string uname, string password);
          void signup(Login obj);

@@ -4,7 +4,7 @@ using System.Web;
 
 namespace evvotor.Models
 {
-    public class UserDepositor : IUserDepositor
+    public class UserRepository : IUserRepository
     {
         DatabaseEntities data = new DatabaseEntities();
         public Login signin(string uname, string password)

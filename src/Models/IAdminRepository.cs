@@ -2,7 +2,7 @@ using System.Web;
 
 namespace evvotor.Models
 {
-    public interface IAdminDepositor
+    public interface IAdminRepository
     {
     }
 }

@@ -1,9 +1,0 @@
-using System.Web;
-
-namespace evvotor.Models
-{
-    public class AdminDepositor : IAdminDepositor
-    {
-        public AdminDepositor() { }
-    }
-}

@@ -1,0 +1,9 @@
+using System.Web;
+
+namespace evvotor.Models
+{
+    public class AdminRepository : IAdminRepository
+    {
+        public AdminRepository() { }
+    }
+}
