@@ -110,18 +110,16 @@ namespace evvotor.Controllers
 
         public ActionResult ConfimCart(int id, int quantity)
         {
-            int ogQt = quantity;
             Item Edit_Data = db.Items.First(m => m.Id == id);
-            if (ogQt > 0 && Edit_Data.Quantity >= ogQt && Edit_Data.Quantity != null)
+            if (quantity > 0 && Edit_Data.Quantity >= quantity && Edit_Data.Quantity != null)
             {
-                Edit_Data.Quantity = Edit_Data.Quantity - ogQt;
+                Edit_Data.Quantity = Edit_Data.Quantity - quantity;
                 db.Entry(Edit_Data).State = EntityState.Modified;
                 db.SaveChanges();
                 Cart item = new Cart();
                 if (Session["userId"] != null)
                 {
-                    var userid = (int)Session["userId"];
-                    item.userid = userid;
+                    item.userid = (int)Session["userId"];
                 }
                 item.prodname = Edit_Data.Name;
                 item.qunatity = quantity;
