@@ -8,15 +8,10 @@ using System.Web.Mvc;
 
 namespace evvotor.Controllers
 {
+    [AdminOnly]
     public class AdminController : Controller
     {
         DatabaseEntities db = new DatabaseEntities();
-        protected override void OnActionExecuting(ActionExecutingContext filterContext)
-        {
-            if (!"Admin".Equals(Session["user"]))
-                filterContext.Result = Redirect("/Home/Login");
-        }
-
         // GET: Admin
         public ActionResult Index()
         {

@@ -20,9 +20,9 @@ namespace evvotor.Controllers
 
             return View("ViewItem");
         }
+        [AdminOnly]
         public ActionResult AddNewItem(Item item)
         {
-            if (!"Admin".Equals(Session["user"])) return Redirect("/Home/Login");
 
             for (var i = 0; i < Request.Files.Count; ++i)
             {
@@ -44,9 +44,9 @@ namespace evvotor.Controllers
             db.SaveChanges();
             return RedirectToAction("../Item/ViewItem");
         }
+        [AdminOnly]
         public ActionResult RemoveItem(int id)
         {
-            if (!"Admin".Equals(Session["user"])) return Redirect("/Home/Login");
             Item Edit_Data = db.Items.First(m => m.Id == id);
             db.Entry(Edit_Data).State = EntityState.Deleted;
             db.SaveChanges();
@@ -160,9 +160,9 @@ namespace evvotor.Controllers
             return View(Edit_Data);
         }
 
+        [AdminOnly]
         public ActionResult UpdateItemDetail(Item item)
         {
-            if (!"Admin".Equals(Session["user"])) return Redirect("/Home/Login");
             Item Edit_Data = db.Items.First(m => m.Id == item.Id);
             Edit_Data.Id = item.Id;
             Edit_Data.Name = item.Name;
